@@ -904,7 +904,7 @@ namespace Pdd
                 // match across the original line breaks.
                 gg = gg.Replace("\r", "").Replace("\n", "").Replace("\t", "");
                 List<ms_model> goodsList1 = new List<ms_model>();
-                List<string> aa = Helper.str_FindStr(gg, "<tr>", "</tr>", 0, true, false, false, "", "", "", "");
+                List<string> aa = str_FindStr(gg, "<tr>", "</tr>", 0, true, false, false, "", "", "", "");
                 if (aa.Count > 0)
                 {
                     foreach (var item in aa)
@@ -969,17 +969,17 @@ namespace Pdd
             if (url_str.Contains("taobao.com"))
             {
                 string sss1 = "<ul id=\"J_AttrUL\">", sss2 = "</ul>";
-                List<string> str1 = Helper.str_FindStr(html_str, sss1, sss2, 1, false, false, false, "", "", "", "");
+                List<string> str1 = str_FindStr(html_str, sss1, sss2, 1, false, false, false, "", "", "", "");
                 if (str1.Count > 0)
                 {
                     string ss1 = "item.htm?id=", ss2 = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
                     goodsStr = GetListNew(rStr1, html_str, "https://detail.tmall.com/item.htm?id=");
                 }
                 else
                 {
                     string ss1 = "item.htm?id=", ss2 = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
                     goodsStr = GetListNew(rStr1, html_str, "https://item.taobao.com/item.htm?id=");
                 }
 
@@ -988,17 +988,17 @@ namespace Pdd
             else if (url_str.Contains("tmall.com"))
             {
                 string sss1 = "<ul class=\"attributes-list\">", sss2 = "</ul>";
-                List<string> str1 = Helper.str_FindStr(html_str, sss1, sss2, 1, false, false, false, "", "", "", "");
+                List<string> str1 = str_FindStr(html_str, sss1, sss2, 1, false, false, false, "", "", "", "");
                 if (str1.Count > 0)
                 {
                     string ss1 = "item.htm?id=", ss2 = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
                     goodsStr = GetListNew(rStr1, html_str, "https://item.taobao.com/item.htm?id=");
                 }
                 else
                 {
                     string ss1 = "item.htm?id=", ss2 = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, ss1, ss2, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
                     goodsStr = GetListNew(rStr1, html_str, "https://detail.tmall.com/item.htm?id=");
                 }
 
@@ -1031,7 +1031,7 @@ namespace Pdd
                         ss22 = "https://detail.tmall.com/item.htm";
                     }
                     string sss1 = "\"";
-                    List<string> ress1 = Helper.str_FindStr(rStr1[j], ss11, sss1, 1, false, false, false, ss22, "", "", "");
+                    List<string> ress1 = str_FindStr(rStr1[j], ss11, sss1, 1, false, false, false, ss22, "", "", "");
                     string goodsUrl = "";
                     if (ress1.Count > 0)
                     {
@@ -1039,7 +1039,7 @@ namespace Pdd
                     }
                     string ssss1 = "\">";
                     string ssss2 = "<";
-                    List<string> ssress1 = Helper.str_FindStr(rStr1[j], ssss1, ssss2, 1, false, false, false, "", "", "", "");
+                    List<string> ssress1 = str_FindStr(rStr1[j], ssss1, ssss2, 1, false, false, false, "", "", "", "");
                     string goodsName = "";
                     if (ssress1.Count > 0)
                     {
@@ -1064,7 +1064,7 @@ namespace Pdd
                     ss11 = "//detail.tmall.com/item.htm";
                     ss22 = "https://detail.tmall.com/item.htm";
                 }
-                cc = Helper.str_FindStr(htmlStr, ss11, sss1, 0, true, false, false, ss22, "", "", "");
+                cc = str_FindStr(htmlStr, ss11, sss1, 0, true, false, false, ss22, "", "", "");
                 if (cc.Count > 0)
                 {
                     for (int cddd = 0; cddd < cc.Count; cddd++)
@@ -1107,7 +1107,7 @@ namespace Pdd
                     string ss1 = "";
                     string sss1 = "item.htm?id=";
                     string sss2 = "\"";
-                    List<string> res = Helper.str_FindStr(rStr1[j], sss1, sss2, 1, true, false, false, addleft, "", "", "");
+                    List<string> res = str_FindStr(rStr1[j], sss1, sss2, 1, true, false, false, addleft, "", "", "");
                     if (res.Count > 0)
                     {
                         ss1 = res[0];

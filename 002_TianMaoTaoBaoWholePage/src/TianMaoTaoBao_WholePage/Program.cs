@@ -1,5 +1,6 @@
 using MoGuJie;
 using Newtonsoft.Json;
+using Pdd;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +46,7 @@ namespace TianMaoTaoBao_WholePage
                 Helper.SaveValue("version", link_version);
                 Helper.ShiFouGengXin();
             }
+            Application.Run(new Fm_UrlCaiji());
         }
     }
 }
