@@ -161,7 +161,7 @@ namespace TianMaoTaoBao_WholePage.common
                 //更新程序的参数：应用ID、新版本号、要重新启动的程序
                 GlobalParams.Gengxin_1 = Program.args_list[1];
                 GlobalParams.Gengxin_2 = GlobalParams.banben_Array[0];
-                GlobalParams.Gengxin_3 = Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
+                GlobalParams.Gengxin_3 = Path.GetFileName(System.Windows.Forms.Application.ExecutablePath);
                 Down_Fm down = new Down_Fm();
                 down.Url = GlobalParams.banben_Array[1];
                 down.FileName = Path.GetFileName(new Uri(down.Url).AbsolutePath);
