@@ -116,7 +116,8 @@ namespace CefSharp.WinForms
                         Keep(httpResponse.Cookies);
                         try
                         {
-                            if (!string.IsNullOrEmpty(httpResponse.CharacterSet)) encoding = Encoding.GetEncoding(httpResponse.CharacterSet);
+                            // CharacterSet falls back to Latin-1 when the server names no charset
+                            if ((httpResponse.ContentType ?? "").Contains("charset")) encoding = Encoding.GetEncoding(httpResponse.CharacterSet);
                         }
                         catch (ArgumentException)
                         {
