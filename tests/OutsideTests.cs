@@ -37,10 +37,7 @@ namespace Tests
             {
                 zip.CreateEntryFromFile(updater, "m_update101.exe");
             }
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Pages.FreePort();
             proxy = "http://127.0.0.1:" + port;
             Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OutsideServer.exe") + "\" " + port + " \"" + Path.Combine(dir, "table.txt") + "\" \"" + release + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine(); // listening
@@ -87,19 +84,15 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void NewerReleaseIsDownloadedUnzippedAndItsUpdaterStarted()
+        /// <summary>Starts the program with the launcher's arguments against a release of the version, then checks it.</summary>
+        static void Update(string version, Action<Process, string> check)
         {
             string dir = Dir(), proxy;
-            Process server = Server(dir, "9.9.9", out proxy);
+            Process server = Server(dir, version, out proxy);
             Process caiji = Caiji(dir, proxy);
             try
             {
-                Assert.True(caiji.WaitForExit(30000));
-                string work = Path.Combine(dir, "work");
-                Assert.True(Ui.Pump(() => File.Exists(Path.Combine(work, "updated.txt")), 10000));
-                Assert.Equal("101 9.9.9 TianMaoTaoBao_WholePage.exe", File.ReadAllText(Path.Combine(work, "updated.txt")));
-                Assert.False(File.Exists(Path.Combine(work, "101.zip")));
+                check(caiji, Path.Combine(dir, "work"));
             }
             finally
             {
@@ -109,22 +102,26 @@ namespace Tests
         }
 
         [Fact]
+        public void NewerReleaseIsDownloadedUnzippedAndItsUpdaterStarted()
+        {
+            Update("9.9.9", (caiji, work) =>
+            {
+                Assert.True(caiji.WaitForExit(30000));
+                Assert.True(Ui.Pump(() => File.Exists(Path.Combine(work, "updated.txt")), 10000));
+                Assert.Equal("101 9.9.9 TianMaoTaoBao_WholePage.exe", File.ReadAllText(Path.Combine(work, "updated.txt")));
+                Assert.False(File.Exists(Path.Combine(work, "101.zip")));
+            });
+        }
+
+        [Fact]
         public void SameVersionOpensTheMainWindow()
         {
-            string dir = Dir(), proxy;
-            Process server = Server(dir, "1.6.1", out proxy);
-            Process caiji = Caiji(dir, proxy);
-            try
+            Update("1.6.1", (caiji, work) =>
             {
                 Assert.False(caiji.WaitForExit(6000));
-                Assert.Contains("SendUrl=0", File.ReadAllLines(Path.Combine(dir, "work", "config.ini")));
-                Assert.False(File.Exists(Path.Combine(dir, "work", "m_update101.exe")));
-            }
-            finally
-            {
-                if (!caiji.HasExited) caiji.Kill();
-                server.Kill();
-            }
+                Assert.Contains("SendUrl=0", File.ReadAllLines(Path.Combine(work, "config.ini")));
+                Assert.False(File.Exists(Path.Combine(work, "m_update101.exe")));
+            });
         }
     }
 }

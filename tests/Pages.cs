@@ -33,14 +33,19 @@ namespace Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fixtures", name);
         }
 
-        static void Start()
+        public static int FreePort()
         {
-            if (prefix != null) return;
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            prefix = "http://127.0.0.1:" + port + "/";
+            return port;
+        }
+
+        static void Start()
+        {
+            if (prefix != null) return;
+            prefix = "http://127.0.0.1:" + FreePort() + "/";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
