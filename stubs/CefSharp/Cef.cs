@@ -102,6 +102,5 @@ namespace CefSharp
     public class FrameLoadEndEventArgs : EventArgs
     {
         public Browser Browser { get; internal set; }
-        public Frame Frame { get; internal set; }
     }
 }

@@ -85,7 +85,7 @@ namespace CefSharp.WinForms
                 try
                 {
                     AddressChanged?.Invoke(this, new AddressChangedEventArgs { Address = url });
-                    FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs { Browser = new Browser { MainFrame = mainFrame }, Frame = mainFrame });
+                    FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs { Browser = new Browser { MainFrame = mainFrame } });
                 }
                 catch (Exception)
                 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using TianMaoTaoBao_WholePage.Model;
@@ -67,12 +66,7 @@ namespace TianMaoTaoBao_WholePage.common
         /// </summary>
         public static string zhengZe_zhongwen(string s, int n)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (Match m in Regex.Matches(s, "[\u4e00-\u9fa5]"))
-            {
-                sb.Append(m.Value);
-            }
-            return sb.ToString();
+            return Regex.Replace(s, "[^\u4e00-\u9fa5]", "");
         }
 
         /// <summary>
