@@ -106,8 +106,8 @@ namespace Tests
             Update("9.9.9", (caiji, work) =>
             {
                 Assert.True(caiji.WaitForExit(30000));
-                Assert.True(Ui.Pump(() => File.Exists(Path.Combine(work, "updated.txt")), 10000));
-                Assert.Equal("101 9.9.9 TianMaoTaoBao_WholePage.exe", File.ReadAllText(Path.Combine(work, "updated.txt")));
+                string updated = Path.Combine(work, "updated.txt"), text = "";
+                Assert.True(Ui.Pump(() => { try { text = File.ReadAllText(updated); } catch (IOException) { } return text == "101 9.9.9 TianMaoTaoBao_WholePage.exe"; }, 30000), "updated.txt: " + text);
                 Assert.False(File.Exists(Path.Combine(work, "101.zip")));
             });
         }
