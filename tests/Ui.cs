@@ -51,6 +51,8 @@ namespace Tests
         public static List<string> Messages(Action step, int expect = 0, string fileName = null, int ms = 15000)
         {
             List<string> texts = new List<string>();
+            List<Form> closed = new List<Form>();
+            System.Threading.Thread self = System.Threading.Thread.CurrentThread;
             Timer closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
@@ -69,7 +71,10 @@ namespace Tests
                     {
                         texts.Add(f.GetHashCode() + ":");
                         texts.Add((string)text.GetValue(f));
-                        f.BeginInvoke(new Action(f.Close));
+                        closed.Add(f);
+                        // a box shown from a worker thread is disposed there, not closed: under Mono,
+                        // hiding it on that thread can wait forever for a message that never comes
+                        f.BeginInvoke(new Action(() => { if (System.Threading.Thread.CurrentThread == self) f.Close(); else f.Dispose(); }));
                     }
                 }
             };
@@ -78,6 +83,8 @@ namespace Tests
             {
                 step();
                 Pump(() => expect > 0 && texts.Count >= 2 * expect, expect == 0 ? 600 : ms);
+                // the next step starts once each box is gone, as after a click
+                Pump(() => closed.All(f => !f.IsHandleCreated), ms);
             }
             finally
             {
