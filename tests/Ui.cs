@@ -67,9 +67,8 @@ namespace Tests
                         fileName = null;
                     }
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text != null && f.Visible && !texts.Contains(f.GetHashCode() + ":"))
+                    if (text != null && f.Visible && !closed.Contains(f))
                     {
-                        texts.Add(f.GetHashCode() + ":");
                         texts.Add((string)text.GetValue(f));
                         closed.Add(f);
                         // a box shown from a worker thread is disposed there, not closed: under Mono,
@@ -82,7 +81,7 @@ namespace Tests
             try
             {
                 step();
-                Pump(() => expect > 0 && texts.Count >= 2 * expect, expect == 0 ? 600 : ms);
+                Pump(() => expect > 0 && texts.Count >= expect, expect == 0 ? 600 : ms);
                 // the next step starts once each box is gone, as after a click
                 Pump(() => closed.All(f => !f.IsHandleCreated), ms);
             }
@@ -91,7 +90,7 @@ namespace Tests
                 closer.Stop();
                 closer.Dispose();
             }
-            return texts.Where(t => !t.EndsWith(":")).ToList();
+            return texts;
         }
     }
 }
