@@ -35,12 +35,12 @@ namespace Tests
             return Ui.Get<TextBox>(form, name);
         }
 
-        static string[] Liebian(Form1 form, string mode, string side, bool mixed, string cishu)
+        static string[] Liebian(Form1 form, string mode, string side, bool mixed, string cishu, string keywords = Keywords, string keyBt = "包邮")
         {
-            Box(form, "txt_keyCi").Text = Keywords;
+            Box(form, "txt_keyCi").Text = keywords;
             Box(form, "txt_goodsUrl").Text = Urls;
             Box(form, "txt_liebianCishu").Text = cishu;
-            Box(form, "txt_KeyBt").Text = "包邮";
+            Box(form, "txt_KeyBt").Text = keyBt;
             Ui.Get<RadioButton>(form, mode).Checked = true;
             Ui.Get<RadioButton>(form, side).Checked = true;
             Ui.Get<CheckBox>(form, "checkBox1").Checked = mixed;
@@ -89,6 +89,13 @@ namespace Tests
             Form1 form = Open(Licence);
             string[] lines = Liebian(form, "rb_suijiDy", "rb_Qian", true, "2");
             Assert.Equal(new[] { "id=1", "id=2", "id=1", "id=2" }, lines.Select(l => l.Substring(l.IndexOf("id="), 4)));
+            // one keyword line, already 60 long, no required keyword: every title is that line
+            string keyword = string.Concat(Enumerable.Repeat("连衣裙", 10));
+            form.Close();
+            form = Open(Licence);
+            lines = Liebian(form, "rb_suijiZh", "rb_Qian", true, "3", keyword, "");
+            Assert.Equal(new[] { "id=1", "id=2", "id=1", "id=2", "id=1", "id=2" }, lines.Select(l => l.Substring(l.IndexOf("id="), 4)));
+            Assert.All(lines, l => Assert.EndsWith("======" + keyword, l));
             form.Close();
         }
 
@@ -122,6 +129,10 @@ namespace Tests
             Box(form, "txt_goodsUrl").Text = Urls;
             Box(form, "txt_liebianCishu").Text = "3";
             Assert.Equal(new[] { "关键词行数不能小于裂变次数" }, Ui.Messages(() => Ui.Click(form, "btn_startliebian"), 1));
+            Box(form, "txt_liebianCishu").Text = "";
+            Ui.Get<RadioButton>(form, "rb_suijiZh").Checked = true;
+            Assert.Single(Ui.Messages(() => Ui.Click(form, "btn_startliebian"), 1)); // the count's format error
+            Assert.Equal(Urls, Box(form, "txt_goodsUrl").Text);
             form.Close();
         }
 
@@ -135,6 +146,33 @@ namespace Tests
             List<string> shown = Ui.Messages(() => { Ui.Click(form, "btn_startliebian"); Ui.Click(form, "btn_StopLiebian"); });
             Assert.Empty(shown);
             Assert.True(Box(form, "txt_goodsUrl").Lines.Count(l => l != "") < 900);
+            form.Close();
+        }
+
+        [Fact]
+        public void StartDuringARunLeavesThatRunAlone()
+        {
+            Form1 form = Open(Licence);
+            TextBox output = Box(form, "txt_goodsUrl");
+            Box(form, "txt_keyCi").Text = Keywords;
+            output.Text = string.Join("\r\n", Enumerable.Range(1, 40).Select(i => "https://item.taobao.com/item.htm?id=" + i));
+            Box(form, "txt_liebianCishu").Text = "3";
+            Ui.Get<RadioButton>(form, "rb_suijiZh").Checked = true;
+            // the second click comes while the first run is appending its titles; then stop
+            int kept = -1;
+            EventHandler again = null;
+            again = (sender, e) =>
+            {
+                if (output.Lines.Length <= 3) return;
+                output.TextChanged -= again;
+                Ui.Click(form, "btn_startliebian");
+                kept = output.Lines.Length;
+                Ui.Click(form, "btn_StopLiebian");
+            };
+            output.TextChanged += again;
+            Assert.Empty(Ui.Messages(() => { Ui.Click(form, "btn_startliebian"); Ui.Pump(() => kept >= 0); }));
+            Assert.True(kept > 3, "lines left after the second click: " + kept);
+            Assert.All(output.Lines.Where(l => l != ""), l => Assert.Equal(2, l.Split(new[] { "======" }, StringSplitOptions.None).Length));
             form.Close();
         }
 

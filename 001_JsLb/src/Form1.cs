@@ -208,10 +208,10 @@ namespace JsLb
                     }
                     if (Savefile.ShowDialog() == DialogResult.OK)
                     {
-                        // Passing true appends to an existing file instead of replacing it.
+                        // Passing false replaces an existing file, as the overwrite prompt says.
                         // Encoding.Default is the system ANSI code page, not the GB2312 used on
                         // import.
-                        StreamWriter writer = new StreamWriter(Savefile.FileName, true, Encoding.Default);
+                        StreamWriter writer = new StreamWriter(Savefile.FileName, false, Encoding.Default);
                         string str_new = "";
                         for (int i = 0; i < str_old_list.Count; i++)
                         {
@@ -244,6 +244,9 @@ namespace JsLb
                 {
                     if (Program.args_list[2] == "0")
                     {
+                        // A run still in progress keeps the box; a second run would clear it and
+                        // append into it alongside the first.
+                        if (th != null && th.IsAlive) return;
                         // Trim(' ') strips spaces only; leading or trailing line breaks stay.
                         string keyci = this.txt_keyCi.Text.Trim(' ');
                         string goodsurl = this.txt_goodsUrl.Text.Trim(' ');
@@ -252,6 +255,9 @@ namespace JsLb
                         {
                             if (rb_suijiZh.Checked)
                             {
+                                // An empty count box throws here, before the thread starts, and
+                                // the catch below shows the message.
+                                Convert.ToInt32(txt_liebianCishu.Text);
                                 // Output is appended into the same box the URLs came from. That is
                                 // why goodsurl is read first and the box is cleared only just
                                 // before the thread starts.
@@ -473,8 +479,7 @@ namespace JsLb
                 {
                     int liebiancishu = Convert.ToInt32(txt_liebianCishu.Text.Trim(' '));
                     Random ran = new Random();
-                    // This loop also runs liebiancishu − 1 times per goods.
-                    for (var j = 0; j < liebiancishu - 1; j++)
+                    for (var j = 0; j < liebiancishu; j++)
                     {
                         Fkeyci = "";
                         while (true)
@@ -511,8 +516,8 @@ namespace JsLb
                                 this.Invoke(AddUrl, goodsurl_, item);
                                 this.Invoke(liebianjindu, goodsNum.ToString(), liebiannum.ToString());
                             }
-                            //从关键词库中删除使用过的关键词(因为不带后缀需要保持唯一性)
-                            keyciku.Remove(Fkeyci);
+                            //从关键词库中删除使用过的关键词(因为不带后缀需要保持唯一性)，最后一个保留，否则下一轮无词可抽
+                            if (keyciku.Count > 1) keyciku.Remove(Fkeyci);
                         }
                     }
                 }
@@ -609,9 +614,8 @@ namespace JsLb
                 {
                     int liebiancishu = Convert.ToInt32(txt_liebianCishu.Text.Trim(' '));
                     Random ran = new Random();
-                    // This loop runs liebiancishu − 1 times, so a setting of 3 yields 2 titles per
-                    // goods, all from the single keyword text.
-                    for (var j = 0; j < liebiancishu - 1; j++)
+                    // Every title of a goods comes from the single keyword text.
+                    for (var j = 0; j < liebiancishu; j++)
                     {
                         Fkeyci = "";
                         if (XcState == "1") return;
