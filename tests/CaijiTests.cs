@@ -127,6 +127,10 @@ namespace Tests
                 Ui.Click(form, home[0]);
                 WaitFor(form, home[1]);
             }
+            // a 1688 wholesale search with no keyword is reloaded decoded, as one with a keyword is
+            Box(form, "txt_wangzhi").Text = "https://s.1688.com/daixiao/offer_search.htm?sortType=%E9%94%80%E9%87%8F";
+            Ui.Click(form, "btn_zhuandao");
+            WaitFor(form, "https://s.1688.com/daixiao/offer_search.htm?sortType=销量");
             form.Hide();
         }
 
@@ -138,6 +142,7 @@ namespace Tests
             {
                 new[] { "https://s.taobao.com/search?q=a&s=44", "https://s.taobao.com/search?q=a&s=88" },
                 new[] { "https://s.taobao.com/search?q=a", "https://s.taobao.com/search?q=a&s=44" },
+                new[] { "https://s.taobao.com/search?q=a&s=44&sort=sale#J_Filter", "https://s.taobao.com/search?q=a&s=88&sort=sale#J_Filter" },
                 new[] { "https://shop1.taobao.com/search.htm?a=1&pageNo=2", "https://shop1.taobao.com/search.htm?a=1&pageNo=3" },
                 new[] { "https://s.1688.com/selloffer/offer_search.htm?k=a", "https://s.1688.com/selloffer/offer_search.htm?k=a&beginPage=2" },
                 new[] { "https://shop.1688.com/page/offerlist.htm?pageNum=3", "https://shop.1688.com/page/offerlist.htm?pageNum=4" },
@@ -216,6 +221,8 @@ namespace Tests
             Ui.Click(form, "btn_del_goods");
             Assert.Equal(new[] { "韩版修身长裙" }, Rows(form).Select(r => r[0]));
             Assert.Equal("1", "" + Grid(form).Rows[0].Cells[0].Value);
+            Grab(form, "s.taobao.com/search?q=qun", "taobao_search.html", "btn_zhuaQuKey");
+            Assert.Equal(new[] { "1", "2", "3", "4" }, Grid(form).Rows.Cast<DataGridViewRow>().Select(r => "" + r.Cells[0].Value));
             form.Hide();
         }
 
@@ -225,6 +232,7 @@ namespace Tests
             Fm_UrlCaiji form = Open();
             Go(form, Pages.Serve("s.taobao.com/search?q=qun", "taobao_search.html"));
             Ui.Click(form, "btn_zhuaQuKey");
+            Ui.Click(form, "btn_jixu"); // nothing paused yet
             Ui.Click(form, "btn_zanting");
             Ui.Pump(() => false, 1000);
             Assert.True(Grid(form).Rows.Count < 3);

@@ -22,6 +22,11 @@ namespace MoGuJie
 		public string Url = "";
 		public string Rj_id = "";
 
+		/// <summary>
+		/// 下载完成并且文件已关闭
+		/// </summary>
+		private bool xiazaiWancheng = false;
+
 		private IContainer components = null;
 
 		public Down_Fm()
@@ -46,7 +51,8 @@ namespace MoGuJie
 		private void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
 		{
 			this.pb_Jindu.Minimum = 0;
-			this.pb_Jindu.Maximum = (int)e.TotalBytesToReceive;
+			//服务器没有给出文件大小时 TotalBytesToReceive 为 -1
+			this.pb_Jindu.Maximum = (int)Math.Max(e.TotalBytesToReceive, e.BytesReceived);
 			this.pb_Jindu.Value = (int)e.BytesReceived;
 			this.lal_jindu.Visible = true;
 			this.lal_jindu.Text = e.ProgressPercentage.ToString() + "%";
@@ -54,11 +60,19 @@ namespace MoGuJie
 
 		private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				//下载失败时关闭升级窗口，程序照常打开
+				MessageBox.Show("升级失败：" + e.Error.Message);
+				this.Close();
+				return;
+			}
+			this.xiazaiWancheng = true;
 		}
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			if (this.lal_jindu.Text == "100%")
+			if (this.xiazaiWancheng)
 			{
 				try
 				{
@@ -76,8 +90,10 @@ namespace MoGuJie
 					Helper.StartProc(text, arguments);
 					Environment.Exit(0);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show("升级失败：" + ex.Message);
+					this.Close();
 				}
 			}
 		}

@@ -115,6 +115,7 @@ namespace Pdd
                     dgv_UrlCaiji.Rows[i].Cells[0].Value = (i + 1).ToString();
                 }
             }
+            count_jichu = dgv_UrlCaiji.Rows.Count;
         }
 
         private delegate void uplable(string yema,int type);
@@ -154,9 +155,10 @@ namespace Pdd
                     string values = Helper.GetZhongjianStr(url_taohuoyuan + "&", "keywords=", "&",
                                                    "", "", 1, 0);
                     // The keyword is re-encoded in Encoding.Default, the system ANSI code page,
-                    // with upper-case hex, and then replaced in place inside the decoded URL.
+                    // with upper-case hex, and then replaced in place inside the decoded URL. A
+                    // page without a keyword has nothing to replace.
                     string gbk = HttpUtility.UrlEncode(values, Encoding.Default).ToUpper();
-                    url_taohuoyuan = url_taohuoyuan.Replace(values, gbk);
+                    if (values != "") url_taohuoyuan = url_taohuoyuan.Replace(values, gbk);
                     webBrowser1.Load(url_taohuoyuan);
                 }
             }
@@ -1149,8 +1151,9 @@ namespace Pdd
                         // Column layout is 0 row number, 1 checkbox, 2 title, 3 url link, 4 price,
                         // 5 delete button. Every handler below indexes cells by these positions.
                         int index = dgv_UrlCaiji.Rows.Add();
-                        // count_jichu continues numbering across grabs. It is reset only by
-                        // btn_del_goods_Click, and Dgv_CxPx rewrites the numbers after deletions.
+                        // count_jichu continues numbering across grabs. Dgv_CxPx and
+                        // XuHaoChongPaiXu rewrite the numbers after deletions and set it to the
+                        // rows left.
                         dgv_UrlCaiji.Rows[index].Cells[0].Value = count_jichu + 1;
                         dgv_UrlCaiji.Rows[index].Cells[1].Value = false;
                         dgv_UrlCaiji.Rows[index].Cells[2].Value = goodsName;
@@ -1242,8 +1245,8 @@ namespace Pdd
 
         private void btn_del_goods_Click(object sender, EventArgs e)
         {
-            // count_jichu is reset even when no rows are deleted, so later grabs number new rows
-            // from 1.
+            // count_jichu is reset here and set to the rows left by Dgv_CxPx, so later grabs
+            // number new rows after them.
             count_jichu = 0;
             if (dgv_UrlCaiji.Rows.Count > 0)
             {
@@ -1426,7 +1429,14 @@ namespace Pdd
         {
             if (thr != null)
             {
-                thr.Resume();
+                try
+                {
+                    thr.Resume();
+                }
+                catch (ThreadStateException)
+                {
+                    //没有暂停的线程不用继续
+                }
             }
             btn_Quanxuan.Enabled = false;
             btn_Quanbuxuan.Enabled = false;
@@ -1527,10 +1537,10 @@ namespace Pdd
                         for (int i = dgv_UrlCaiji.Rows.Count - 1; i >= 0; i--)
                         {
                             string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
-                            // An empty price counts as 0, so such rows are removed by any positive
-                            // minimum. A non-numeric price throws, which the catch swallows, so
-                            // the loop stops partway with the earlier removals kept.
-                            double p_price = Convert.ToDouble(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie);
+                            // An empty or non-numeric price (a range, say) counts as 0, so such
+                            // rows are removed by any positive minimum.
+                            double p_price;
+                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
                             if (NO1 > p_price)
                             {
                                 dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[i]);
@@ -1551,7 +1561,8 @@ namespace Pdd
                         {
                             var g_ids = dgv_UrlCaiji.Rows[i].Index;
                             string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
-                            double p_price = Convert.ToDouble(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie);
+                            double p_price;
+                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
                             if (NO2 < p_price)
                             {
 
@@ -1574,7 +1585,8 @@ namespace Pdd
                         {
                             var g_ids = dgv_UrlCaiji.Rows[i].Index;
                             string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
-                            double p_price = Convert.ToDouble(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie);
+                            double p_price;
+                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
                             if (NO1 > p_price || NO2 < p_price)
                             {
                                 dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[i]);
@@ -1612,6 +1624,7 @@ namespace Pdd
                         dgv_UrlCaiji.Rows[i].Cells[0].Value = (ids + 1).ToString();
                     }
                 }
+                count_jichu = dgv_UrlCaiji.Rows.Count;
             }
             catch (Exception ex)
             {
@@ -3752,11 +3765,11 @@ namespace Pdd
                         values = Helper.GetZhongjianStr(url + "&", "&s=", "&",
                                                 "", "", 1, 0);
                         // When a value ending at "#" is found, it is used instead of the one
-                        // ending at "&".
+                        // ending at "&", unless it runs on past the next "&".
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "&s=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
@@ -3783,7 +3796,7 @@ namespace Pdd
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "pageNo=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
@@ -3808,7 +3821,7 @@ namespace Pdd
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "beginPage=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
@@ -3833,7 +3846,7 @@ namespace Pdd
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "pageNum=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
@@ -3856,7 +3869,7 @@ namespace Pdd
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "toPage=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
@@ -3879,7 +3892,7 @@ namespace Pdd
                         if (values != "")
                             values1 = Helper.GetZhongjianStr(url + "&", "page=", "#",
                                                 "", "", 1, 0);
-                        if (values1 == "")
+                        if (values1 == "" || values1.Contains("&"))
                             bb = values;
                         else
                             bb = values1;
