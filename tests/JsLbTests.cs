@@ -89,10 +89,10 @@ namespace Tests
             Form1 form = Open(Licence);
             string[] lines = Liebian(form, "rb_suijiDy", "rb_Qian", true, "2");
             Assert.Equal(new[] { "id=1", "id=2", "id=1", "id=2" }, lines.Select(l => l.Substring(l.IndexOf("id="), 4)));
-            // one keyword line, already 60 long, no required keyword: every title is that line
-            string keyword = string.Concat(Enumerable.Repeat("连衣裙", 10));
             form.Close();
+            // one keyword line, already 60 long, no required keyword: every title is that line
             form = Open(Licence);
+            string keyword = string.Concat(Enumerable.Repeat("连衣裙", 10));
             lines = Liebian(form, "rb_suijiZh", "rb_Qian", true, "3", keyword, "");
             Assert.Equal(new[] { "id=1", "id=2", "id=1", "id=2", "id=1", "id=2" }, lines.Select(l => l.Substring(l.IndexOf("id="), 4)));
             Assert.All(lines, l => Assert.EndsWith("======" + keyword, l));
