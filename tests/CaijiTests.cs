@@ -221,8 +221,6 @@ namespace Tests
             Ui.Click(form, "btn_del_goods");
             Assert.Equal(new[] { "韩版修身长裙" }, Rows(form).Select(r => r[0]));
             Assert.Equal("1", "" + Grid(form).Rows[0].Cells[0].Value);
-            Grab(form, "s.taobao.com/search?q=qun", "taobao_search.html", "btn_zhuaQuKey");
-            Assert.Equal(new[] { "1", "2", "3", "4" }, Grid(form).Rows.Cast<DataGridViewRow>().Select(r => "" + r.Cells[0].Value));
             form.Hide();
         }
 

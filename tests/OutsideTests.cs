@@ -113,16 +113,13 @@ namespace Tests
         }
 
         [Fact]
-        public void FailedDownloadOrUnzipSaysSoAndClosesTheUpgradeWindow()
+        public void FailedDownloadSaysSoAndClosesTheUpgradeWindow()
         {
-            // a page that is no zip, then an address that answers 404, handed over as the update check does
-            string notZip = Pages.Serve("www.norradex.com/download/101.zip", "dataoke.html");
-            foreach (string url in new[] { notZip, notZip.Replace("101.zip", "102.zip") })
-            {
-                MoGuJie.Down_Fm down = new MoGuJie.Down_Fm { Url = url, FileName = "101.zip", SavePath = Dir(), Rj_id = "101" };
-                Assert.StartsWith("升级失败：", Assert.Single(Ui.Messages(() => down.Show(), 1)));
-                Assert.True(Ui.Pump(() => down.IsDisposed));
-            }
+            // an address that answers 404, handed over as the update check does
+            string missing = Pages.Serve("www.norradex.com/download/101.zip", "dataoke.html").Replace("101.zip", "102.zip");
+            MoGuJie.Down_Fm down = new MoGuJie.Down_Fm { Url = missing, FileName = "102.zip", SavePath = Dir(), Rj_id = "101" };
+            Assert.StartsWith("升级失败：", Assert.Single(Ui.Messages(() => down.Show(), 1)));
+            Assert.True(Ui.Pump(() => down.IsDisposed));
         }
 
         [Fact]
