@@ -14,7 +14,7 @@ namespace MoGuJie
 	{
 		private ProgressBar pb_Jindu;
 		private Label lbl_YongShi;
-		private Label lal_jindu;
+		private Label lbl_jindu;
 		private System.Windows.Forms.Timer timer1;
 
 		public string SavePath = "";
@@ -54,8 +54,8 @@ namespace MoGuJie
 			//服务器没有给出文件大小时 TotalBytesToReceive 为 -1
 			this.pb_Jindu.Maximum = (int)Math.Max(e.TotalBytesToReceive, e.BytesReceived);
 			this.pb_Jindu.Value = (int)e.BytesReceived;
-			this.lal_jindu.Visible = true;
-			this.lal_jindu.Text = e.ProgressPercentage.ToString() + "%";
+			this.lbl_jindu.Visible = true;
+			this.lbl_jindu.Text = e.ProgressPercentage.ToString() + "%";
 		}
 
 		private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -79,15 +79,13 @@ namespace MoGuJie
 					this.timer1.Enabled = false;
 					this.timer1.Dispose();
 					MoGuJie.common.zipHelper.Decompression(this.SavePath + "\\" + this.FileName, this.SavePath, true);
-					bool flag = File.Exists(this.SavePath + "\\" + this.FileName);
-					if (flag)
+					if (File.Exists(this.SavePath + "\\" + this.FileName))
 					{
 						File.Delete(this.SavePath + "\\" + this.FileName);
 					}
-					string text = "";
-					text = this.SavePath + "\\m_update" + this.Rj_id + ".exe";
+					string updaterPath = this.SavePath + "\\m_update" + this.Rj_id + ".exe";
 					string arguments = GlobalParams.Gengxin_1 + " " + GlobalParams.Gengxin_2 + " " + GlobalParams.Gengxin_3;
-					Helper.StartProc(text, arguments);
+					Helper.StartProc(updaterPath, arguments);
 					Environment.Exit(0);
 				}
 				catch (Exception ex)
@@ -113,7 +111,7 @@ namespace MoGuJie
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(Down_Fm));
 			this.pb_Jindu = new ProgressBar();
 			this.lbl_YongShi = new Label();
-			this.lal_jindu = new Label();
+			this.lbl_jindu = new Label();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
 			// 
@@ -135,16 +133,16 @@ namespace MoGuJie
 			this.lbl_YongShi.TabIndex = 1;
 			this.lbl_YongShi.Text = "下载进度：";
 			// 
-			// lal_jindu
+			// lbl_jindu
 			// 
-			this.lal_jindu.AutoSize = true;
-			this.lal_jindu.ForeColor = Color.Blue;
-			this.lal_jindu.Location = new Point(113, 34);
-			this.lal_jindu.Name = "lal_jindu";
-			this.lal_jindu.Size = new Size(41, 12);
-			this.lal_jindu.TabIndex = 2;
-			this.lal_jindu.Text = "label1";
-			this.lal_jindu.Visible = false;
+			this.lbl_jindu.AutoSize = true;
+			this.lbl_jindu.ForeColor = Color.Blue;
+			this.lbl_jindu.Location = new Point(113, 34);
+			this.lbl_jindu.Name = "lbl_jindu";
+			this.lbl_jindu.Size = new Size(41, 12);
+			this.lbl_jindu.TabIndex = 2;
+			this.lbl_jindu.Text = "label1";
+			this.lbl_jindu.Visible = false;
 			// 
 			// timer1
 			// 
@@ -158,7 +156,7 @@ namespace MoGuJie
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.White;
 			this.ClientSize = new Size(467, 125);
-			this.Controls.Add(this.lal_jindu);
+			this.Controls.Add(this.lbl_jindu);
 			this.Controls.Add(this.lbl_YongShi);
 			this.Controls.Add(this.pb_Jindu);
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
