@@ -100,7 +100,7 @@ namespace Pdd
                 webBrowser1.AddressChanged += new EventHandler<AddressChangedEventArgs>(this.WebBrowser1_AddressChanged);
                 webBrowser1.FrameLoadEnd += new EventHandler<FrameLoadEndEventArgs>(this.WebBrowser1_FrameLoadEnd);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return;
             }
@@ -213,12 +213,10 @@ namespace Pdd
             visitor.SendCookie += visitor_SendCookie;
             var manager = Cef.GetGlobalCookieManager();
             manager.VisitAllCookies(visitor);
-            var cook = MyCookies;
             string m_h5_tk = null;
             // The value of _m_h5_tk is read only from the static MyCookies dictionary. This
             // handler does not fill that dictionary.
             MyCookies.TryGetValue("_m_h5_tk", out m_h5_tk);
-            var url1 = e.Browser.MainFrame.Url;
             if (e.Browser.MainFrame.Url.Contains("aliance.1688.com/search.html?"))
             {
                 Helper.SaveValue("cookie", ltcook);
@@ -443,7 +441,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 // .Result blocks this background thread until CEF returns the page source. This
@@ -855,8 +852,7 @@ namespace Pdd
                     lsheader.Add("X-CSRF-Token", token);
                     lsheader.Add("X-Requested-With", "XMLHttpRequest");
                     lsheader.Add("Origin", "http://plds.elvatix-inc.com");
-                    string gbkstr = cookie;
-                    json = HttpHelper.HttpPost(url, postData, "", gbkstr, "http://plds.elvatix-inc.com/move/batch/target?copyType=shopCopy", "", lsheader);
+                    json = HttpHelper.HttpPost(url, postData, "", cookie, "http://plds.elvatix-inc.com/move/batch/target?copyType=shopCopy", "", lsheader);
                     // The rate-limit message is returned as is. Callers compare the result against
                     // this exact text.
                     if (json== "IP受限，请换IP后继续采集")
@@ -901,7 +897,6 @@ namespace Pdd
                     count_byy++;
                 }
 
-                string title = "";
                 // Line breaks and tabs are removed first so that markers like "<tr>" and "商品ID："
                 // match across the original line breaks.
                 gg = gg.Replace("\r", "").Replace("\n", "").Replace("\t", "");
@@ -1254,10 +1249,7 @@ namespace Pdd
                 // has not yet been checked.
                 for (int j = dgv_UrlCaiji.Rows.Count - 1; j >= 0; j--)
                 {
-                    DataGridViewCheckBoxCell tTrue = (DataGridViewCheckBoxCell)dgv_UrlCaiji.Rows[j].Cells[1];
-
-                    var bIsCheck = Convert.ToBoolean(tTrue.Value);
-                    if (bIsCheck)
+                    if (Convert.ToBoolean(dgv_UrlCaiji.Rows[j].Cells[1].Value))
                     {
                         dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[j]);
 
@@ -1559,7 +1551,6 @@ namespace Pdd
                     {
                         for (int i = dgv_UrlCaiji.Rows.Count-1; i >= 0; i--)
                         {
-                            var g_ids = dgv_UrlCaiji.Rows[i].Index;
                             string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
                             double p_price;
                             double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
@@ -1583,7 +1574,6 @@ namespace Pdd
                     {
                         for (int i = dgv_UrlCaiji.Rows.Count-1; i >=0; i--)
                         {
-                            var g_ids = dgv_UrlCaiji.Rows[i].Index;
                             string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
                             double p_price;
                             double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
@@ -1602,7 +1592,7 @@ namespace Pdd
                     MessageBox.Show("请填写筛选的价格");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1626,7 +1616,7 @@ namespace Pdd
                 }
                 count_jichu = dgv_UrlCaiji.Rows.Count;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1687,7 +1677,7 @@ namespace Pdd
                     MessageBox.Show("请填写过滤的关键词");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1701,8 +1691,6 @@ namespace Pdd
         {
             try
             {
-                string isC = "";
-
                 List<string> keyList = new List<string>();
                 string key = txt_guolv.Text.Trim(' ');
                 if (!string.IsNullOrEmpty(key))
@@ -1720,7 +1708,6 @@ namespace Pdd
                     {
                         for (int i = dgv_UrlCaiji.Rows.Count - 1; i >= 0; i--)
                         {
-                            isC = "";
                             var GY_ids = dgv_UrlCaiji.Rows[i].Index;
                             string g_title = dgv_UrlCaiji.Rows[i].Cells[2].Value.ToString();
                             int num1 = 0;
@@ -1747,7 +1734,7 @@ namespace Pdd
                     MessageBox.Show("请填写过滤的关键词");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1786,7 +1773,7 @@ namespace Pdd
                     MessageBox.Show("请选中需要替换的标题的行");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1887,7 +1874,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -2034,7 +2020,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -2116,7 +2101,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -2255,7 +2239,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -2730,7 +2713,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -3094,7 +3076,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
@@ -3468,7 +3449,6 @@ namespace Pdd
                 BingDv up_dv = new BingDv(Bing_dv);
                 int quantity = 0;
                 string isLast = "";
-                bool isOk = false;
 
                 List<ms_model> goodsList = new List<ms_model>();
                 string htmlStr = webBrowser1.GetMainFrame().GetSourceAsync().Result;
