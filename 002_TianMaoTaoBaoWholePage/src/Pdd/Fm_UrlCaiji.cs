@@ -859,8 +859,8 @@ namespace Pdd
                     {
                         return "IP受限，请换IP后继续采集";
                     }
-                    productList_model prroductList = JsonConvert.DeserializeObject<productList_model>(json);
-                    gg = prroductList.productListHmtl;
+                    productList_model productList = JsonConvert.DeserializeObject<productList_model>(json);
+                    gg = productList.productListHmtl;
 
                     if (gg != null && (gg.Contains("此次搜索商品失败，您可以点此")==false||count_byy== 3))
                     {
@@ -1528,11 +1528,11 @@ namespace Pdd
                         // The loop runs backward so removing a row does not skip the one after it.
                         for (int i = dgv_UrlCaiji.Rows.Count - 1; i >= 0; i--)
                         {
-                            string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
+                            string g_price = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
                             // An empty or non-numeric price (a range, say) counts as 0, so such
                             // rows are removed by any positive minimum.
                             double p_price;
-                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
+                            double.TryParse(string.IsNullOrEmpty(g_price) ? "0" : g_price, out p_price);
                             if (NO1 > p_price)
                             {
                                 dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[i]);
@@ -1551,9 +1551,9 @@ namespace Pdd
                     {
                         for (int i = dgv_UrlCaiji.Rows.Count-1; i >= 0; i--)
                         {
-                            string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
+                            string g_price = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
                             double p_price;
-                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
+                            double.TryParse(string.IsNullOrEmpty(g_price) ? "0" : g_price, out p_price);
                             if (NO2 < p_price)
                             {
 
@@ -1574,9 +1574,9 @@ namespace Pdd
                     {
                         for (int i = dgv_UrlCaiji.Rows.Count-1; i >=0; i--)
                         {
-                            string g_prcie = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
+                            string g_price = dgv_UrlCaiji.Rows[i].Cells[4].Value.ToString();
                             double p_price;
-                            double.TryParse(string.IsNullOrEmpty(g_prcie) ? "0" : g_prcie, out p_price);
+                            double.TryParse(string.IsNullOrEmpty(g_price) ? "0" : g_price, out p_price);
                             if (NO1 > p_price || NO2 < p_price)
                             {
                                 dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[i]);
@@ -2119,8 +2119,8 @@ namespace Pdd
                         // Removing "amp;" turns the HTML-escaped "&amp;" back into "&" so the href
                         // can be requested.
                         offerUrl = offerUrl.Replace("amp;", "");
-                        string htmsss = HttpHelper.HttpGet(offerUrl, "", "gbk", Helper.GetValue("cookie"), "");
-                        string goodsId = Helper.GetZhongjianStr(htmsss, "name=\"b2c_auction\" content=\"", "\"", "", "", 1, 1);
+                        string offerHtml = HttpHelper.HttpGet(offerUrl, "", "gbk", Helper.GetValue("cookie"), "");
+                        string goodsId = Helper.GetZhongjianStr(offerHtml, "name=\"b2c_auction\" content=\"", "\"", "", "", 1, 1);
                         
                         //获取价格
                         sss1 = "class=\"integer\">";
@@ -3129,13 +3129,13 @@ namespace Pdd
                             // A failed lookup is retried up to five more times, six calls in
                             // total. Items whose lookup never succeeds are dropped by the empty-id
                             // check.
-                            string goodsIDllll = getid(goodsId);
-                            if (goodsIDllll == "")
+                            string itemId = getid(goodsId);
+                            if (itemId == "")
                             {
                                 for (int j = 0; j < 5; j++)
                                 {
-                                    goodsIDllll = getid(goodsId);
-                                    if (goodsIDllll != "")
+                                    itemId = getid(goodsId);
+                                    if (itemId != "")
                                     {
                                         break;
                                     }
@@ -3159,7 +3159,7 @@ namespace Pdd
 
                             title = Helper.RemoveHTMLTag(title);
                             ms_model goodsinfo = new ms_model();
-                            goodsinfo.goods_id = goodsIDllll.Trim();
+                            goodsinfo.goods_id = itemId.Trim();
                             goodsinfo.price = price.Trim();
                             goodsinfo.title = title.Replace("<span class=\"H\">", "").Replace("<span class=\"imall-tag\">", "").Replace("<span class=H>", "").Replace("\n", "").Replace("</span>", "").Replace("<span class=\"baoyou-intitle icon-service-free\">", "").Trim();
 
@@ -3181,13 +3181,13 @@ namespace Pdd
                                 string sss1 = "{gid:'", endsss2 = "'";
                                 //获取商品ID
                                 string goodsId = Helper.GetZhongjianStr(res[i], sss1, endsss2, "", "", 1, 1);
-                                string goodsIDllll = getid(goodsId);
-                                if (goodsIDllll == "")
+                                string itemId = getid(goodsId);
+                                if (itemId == "")
                                 {
                                     for (int j = 0; j < 5; j++)
                                     {
-                                        goodsIDllll = getid(goodsId);
-                                        if (goodsIDllll != "")
+                                        itemId = getid(goodsId);
+                                        if (itemId != "")
                                         {
                                             break;
                                         }
@@ -3206,7 +3206,7 @@ namespace Pdd
 
                                 title = Helper.RemoveHTMLTag(title);
                                 ms_model goodsinfo = new ms_model();
-                                goodsinfo.goods_id = goodsIDllll.Trim();
+                                goodsinfo.goods_id = itemId.Trim();
                                 goodsinfo.price = price.Trim();
                                 goodsinfo.title = title.Replace("<span class=\"H\">", "").Replace("<span class=\"imall-tag\">", "").Replace("<span class=H>", "").Replace("\n", "").Replace("</span>", "").Replace("<span class=\"baoyou-intitle icon-service-free\">", "").Trim();
 
@@ -3228,13 +3228,13 @@ namespace Pdd
                                     string sss1 = "data-gid=\"", endsss2 = "\"";
                                     //获取商品ID
                                     string goodsId = Helper.GetZhongjianStr(res[i], sss1, endsss2, "", "", 1, 1);
-                                    string goodsIDllll = getid(goodsId);
-                                    if (goodsIDllll == "")
+                                    string itemId = getid(goodsId);
+                                    if (itemId == "")
                                     {
                                         for (int j = 0; j < 5; j++)
                                         {
-                                            goodsIDllll = getid(goodsId);
-                                            if (goodsIDllll != "")
+                                            itemId = getid(goodsId);
+                                            if (itemId != "")
                                             {
                                                 break;
                                             }
@@ -3253,7 +3253,7 @@ namespace Pdd
 
                                     title = Helper.RemoveHTMLTag(title);
                                     ms_model goodsinfo = new ms_model();
-                                    goodsinfo.goods_id = goodsIDllll.Trim();
+                                    goodsinfo.goods_id = itemId.Trim();
                                     goodsinfo.price = price.Trim();
                                     goodsinfo.title = title.Replace("<span class=\"H\">", "").Replace("<span class=\"imall-tag\">", "").Replace("<span class=H>", "").Replace("\n", "").Replace("</span>", "").Replace("<span class=\"baoyou-intitle icon-service-free\">", "").Trim();
 
@@ -3276,15 +3276,15 @@ namespace Pdd
                                         string sss1 = "data-gid=\"", endsss2 = "\"";
                                         //获取商品ID
                                         string goodsId = Helper.GetZhongjianStr(res[i], sss1, endsss2, "", "", 1, 1);
-                                        string goodsIDllll = getid(goodsId);
-                                        if (goodsIDllll == "")
+                                        string itemId = getid(goodsId);
+                                        if (itemId == "")
                                         {
                                             // This layout allows up to ten retries, eleven calls
                                             // in total.
                                             for (int j = 0; j < 10; j++)
                                             {
-                                                goodsIDllll = getid(goodsId);
-                                                if (goodsIDllll != "")
+                                                itemId = getid(goodsId);
+                                                if (itemId != "")
                                                 {
                                                     break;
                                                 }
@@ -3308,7 +3308,7 @@ namespace Pdd
 
                                         title = Helper.RemoveHTMLTag(title);
                                         ms_model goodsinfo = new ms_model();
-                                        goodsinfo.goods_id = goodsIDllll.Trim();
+                                        goodsinfo.goods_id = itemId.Trim();
                                         goodsinfo.price = price.Trim();
                                         goodsinfo.title = title.Replace("<span class=\"H\">", "").Replace("<span class=\"imall-tag\">", "").Replace("<span class=H>", "").Replace("\n", "").Replace("</span>", "").Replace("<span class=\"baoyou-intitle icon-service-free\">", "").Trim();
 
