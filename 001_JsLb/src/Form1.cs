@@ -81,7 +81,7 @@ namespace JsLb
                     {
                         string fileName = fbd.FileName;
                         // The file is always decoded as GB2312, whatever its actual encoding.
-                        this.txt_keyCi.Text = File.ReadAllText(fileName, Encoding.GetEncoding("GB2312")); ;
+                        this.txt_keyCi.Text = File.ReadAllText(fileName, Encoding.GetEncoding("GB2312"));
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace JsLb
                     if (fbd.ShowDialog() == DialogResult.OK)
                     {
                         string fileName = fbd.FileName;
-                        this.txt_goodsUrl.Text = File.ReadAllText(fileName, Encoding.GetEncoding("GB2312")); ;
+                        this.txt_goodsUrl.Text = File.ReadAllText(fileName, Encoding.GetEncoding("GB2312"));
                     }
                 }
             }
@@ -530,7 +530,7 @@ namespace JsLb
                 List<string> Arrgoodsurl = Helper.splitSpecial(goodsurl, "\r\n", true).ToList();
                 int liebiancishu = Convert.ToInt32(txt_liebianCishu.Text.Trim(' '));
                 string str = LiebianHou_paixu(this.txt_goodsUrl.Text, liebiancishu, Arrgoodsurl.Count);
-                AddUrl2 AddUrl2 = new AddUrl2(addtxtx);
+                AddUrl2 AddUrl2 = new AddUrl2(addtxt);
                 this.Invoke(AddUrl2, str);
             }
             MessageBox.Show("裂变完成！");
@@ -658,7 +658,7 @@ namespace JsLb
                 List<string> Arrgoodsurl = Helper.splitSpecial(goodsurl, "\r\n", true).ToList();
                 int liebiancishu = Convert.ToInt32(txt_liebianCishu.Text.Trim(' '));
                 string str = LiebianHou_paixu(this.txt_goodsUrl.Text, liebiancishu, Arrgoodsurl.Count);
-                AddUrl2 AddUrl2 = new AddUrl2(addtxtx);
+                AddUrl2 AddUrl2 = new AddUrl2(addtxt);
                 this.Invoke(AddUrl2, str);
             }
             MessageBox.Show("裂变完成！");
@@ -667,7 +667,7 @@ namespace JsLb
         /// 带参委托当中转用
         /// </summary>
         /// <param name="str"></param>
-        private void addtxtx(string str)
+        private void addtxt(string str)
         {
             // Replaces the whole box. Only the interleaved result is passed in here.
             txt_goodsUrl.Text = str;
