@@ -111,10 +111,9 @@ namespace TianMaoTaoBao_WholePage.common
         /// 加载指定路径上的数据
         /// </summary>
         /// <returns></returns>
-        public static AppInfo Load(string fileName1)
+        public static AppInfo Load(string fileName)
         {
             List<string> list = new List<string>();
-            string fileName = fileName1;
             list.Add(fileName);
             FileStream fileStream = null;
             try
